@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class planta : MonoBehaviour
+{
+    // Start is called before the first frame update
+    Transform sobe;
+    /// <summary>
+    /// sobe refers to this object's own transform.
+    /// </summary>
+    void Start()
+    {
+        sobe = GetComponent<Transform>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        
+    }
+
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        
+        
+    }
+
+}
