@@ -1,4 +1,4 @@
-// Does the engine's part: lays out one level in code and plays it frame by frame from typed input.
+// Plays the engine's part: one level laid out in code, played from typed input.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -17,7 +17,7 @@ while ((linha = Console.ReadLine()) != null)
     Input.botoes.UnionWith(p.Skip(3));
     for (int i = 0; i < int.Parse(p[0]); i++)
         Motor.Quadro();
-    Console.WriteLine($"t={Time.time:0.00} jogador={(Vector2)jogador.transform.position} "
+    Console.WriteLine($"t={Time.frameCount * Time.deltaTime:0.00} jogador={(Vector2)jogador.transform.position} "
         + $"vel={jogador.GetComponent<Rigidbody2D>().velocity} escalaX={jogador.transform.localScale.x} "
         + $"idAnimation={controle.idAnimation} chao={controle._chao} | "
         + string.Join(" ", Motor.raizes.Select(g => g.name + (Vector2)g.transform.position)));

@@ -59,8 +59,7 @@ public class JogoTestes
     public void BalaRemoveInimigoOuSomeEm10Segundos()
     {
         Quadros(1, botao: "Fire1");
-        GameObject bala = Assert.Single(Clones("bala"));
-        Assert.Equal(new Vector2(1f, 1.2f), (Vector2)bala.transform.position);
+        Assert.Equal(new Vector2(1f, 1.2f), (Vector2)Assert.Single(Clones("bala")).transform.position);
         Quadros(30);
         Assert.Null(GameObject.Find("/inimigo"));
         Assert.Empty(Clones("bala"));

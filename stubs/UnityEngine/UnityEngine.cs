@@ -38,7 +38,6 @@ namespace UnityEngine
     {
         public static float deltaTime => 0.02f;
         public static int frameCount { get; internal set; }
-        public static float time => frameCount * deltaTime;
     }
 
     public static class Input
@@ -90,7 +89,6 @@ namespace UnityEngine
             return c;
         }
 
-        // A path from a root object in play.
         public static GameObject Find(string name) => Motor.Todos().FirstOrDefault(g => Caminho(g.transform) == name);
         static string Caminho(Transform t) => (t.parent ? Caminho(t.parent) : "") + "/" + t.gameObject.name;
     }
@@ -150,7 +148,7 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => parametros[name] = value;
     }
 
-    // An axis-aligned box of the given size around its object's world position.
+    // An axis-aligned box of the given size around the object.
     public class Collider2D : Component
     {
         public Vector2 size = new Vector2(1f, 1f);
@@ -177,7 +175,7 @@ namespace UnityEngine
             Motor.Todos().Select(g => g.GetComponent<Collider2D>()).FirstOrDefault(c => c && c.Distancia(point, new Vector2()) <= radius);
     }
 
-    // The engine's loop: the objects in play and one frame of it, in the engine's order.
+    // The objects in play and the engine's loop, one frame a call.
     public static class Motor
     {
         public static List<GameObject> raizes = new();
