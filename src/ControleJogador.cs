@@ -79,18 +79,18 @@ public class ControleJogador : MonoBehaviour
     }
 
     /// <summary>
-    /// Flips by negating localScale.y, not x. direcao.y keeps the new sign.
+    /// Mirrors the player left to right by negating localScale.x. direcao.x keeps the new sign.
     /// </summary>
     private void virar()
     {
         olharEsquerda = !olharEsquerda;
 
-        float olharPara = transform.localScale.y;
+        float olharPara = transform.localScale.x;
         olharPara *= -1;
 
-        transform.localScale = new Vector3(transform.localScale.x,olharPara,transform.localScale.z);
+        transform.localScale = new Vector3(olharPara,transform.localScale.y,transform.localScale.z);
 
-        direcao.y = olharPara;
+        direcao.x = olharPara;
     }
 
     private void fire()

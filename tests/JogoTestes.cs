@@ -56,6 +56,18 @@ public class JogoTestes
     }
 
     [Fact]
+    public void VirarParaEsquerdaEspelhaOJogador()
+    {
+        Quadros(3, -1f);
+        Quadros(1, botao: "Jump");
+        Assert.Equal(5f, Velocidade.y);
+        Quadros(1, botao: "Fire1");
+        Assert.True(Assert.Single(Clones("bala")).GetComponent<controleBala>().direction.x < 0f);
+        Quadros(1, 1f);
+        Assert.Equal(1f, jogador.transform.localScale.x);
+    }
+
+    [Fact]
     public void BalaRemoveInimigoOuSomeEm10Segundos()
     {
         Quadros(1, botao: "Fire1");
