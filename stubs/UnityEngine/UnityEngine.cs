@@ -209,8 +209,8 @@ namespace UnityEngine
                 rb.transform.Translate(new Vector2(rb.velocity.x * Time.deltaTime, rb.velocity.y * Time.deltaTime));
 
             // Each contact that began this frame, sent to the scripts of both objects.
-            List<Collider2D> c = objetos.Select(g => g.GetComponent<Collider2D>()).Where(c => c).ToList();
-            HashSet<(Collider2D, Collider2D)> agora = c.SelectMany(a => c
+            List<Collider2D> colisores = objetos.Select(g => g.GetComponent<Collider2D>()).Where(c => c).ToList();
+            HashSet<(Collider2D, Collider2D)> agora = colisores.SelectMany(a => colisores
                 .Where(b => b != a && a.Distancia(b.transform.position, b.size) == 0f).Select(b => (a, b))).ToHashSet();
             foreach ((Collider2D a, Collider2D b) in agora.Except(contatos))
                 foreach (MonoBehaviour s in a.gameObject.componentes.OfType<MonoBehaviour>())
