@@ -23,7 +23,7 @@ public class mamonaTiro : MonoBehaviour
         parent = gameObject.transform.parent.gameObject;
         ponto = gameObject.GetComponent<Transform>();
         // Requires a parent. Its first child is the aim origin.
-        fix = parent.transform.GetChild(0).gameObject.GetComponent<Transform>();
+        fix = parent.transform.GetChild(0);
         time = maxTime;    
     }
 
@@ -49,8 +49,8 @@ public class mamonaTiro : MonoBehaviour
 
                 
                 GameObject b = Instantiate(tiro1, ponto.position, Quaternion.identity);
-                b.gameObject.GetComponent<mamonaControle>().direction = direction;
-                b.gameObject.GetComponent<mamonaControle>().vel = vel;
+                b.GetComponent<mamonaControle>().direction = direction;
+                b.GetComponent<mamonaControle>().vel = vel;
         }
             
         

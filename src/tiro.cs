@@ -34,8 +34,8 @@ public class tiro : MonoBehaviour
         {
             
                 GameObject b = Instantiate(tiro1, ponto.position, Quaternion.identity);
-                b.gameObject.GetComponent<controleBala>().direction = direction;
-                b.gameObject.GetComponent<controleBala>().vel = vel;
+                b.GetComponent<controleBala>().direction = direction;
+                b.GetComponent<controleBala>().vel = vel;
         }
     }
 

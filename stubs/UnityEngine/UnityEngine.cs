@@ -79,7 +79,6 @@ namespace UnityEngine
             transform = AddComponent<Transform>();
         }
 
-        public GameObject gameObject => this;
         public T GetComponent<T>() => componentes.OfType<T>().FirstOrDefault();
 
         public T AddComponent<T>() where T : Component, new()
