@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class planta : MonoBehaviour
 {
-    // Start is called before the first frame update
-    Transform sobe;
     /// <summary>
     /// sobe refers to this object's own transform.
     /// </summary>
+    Transform sobe;
+    // Start is called before the first frame update
     void Start()
     {
         sobe = GetComponent<Transform>();
